@@ -375,8 +375,8 @@ public class Game_Manager : MonoBehaviour {
 		isCamera = true;
 	}
 	void came_on(){
-		Camera_Start_anim.GetComponent<SmoothLookAt> ().enabled = false;
-		Camera_Start_anim.GetComponent<SmoothFollow> ().enabled = true;
+		Camera_Start_anim.GetComponent<Smooth_Look_At> ().enabled = false;
+		Camera_Start_anim.GetComponent<SmoothFollowCSharp> ().enabled = true;
 		isCamera = false;
 	}
 	void popUpAd(){
@@ -727,10 +727,10 @@ public class Game_Manager : MonoBehaviour {
 		}
 	}
 	public void Buy_player_Health(){
-
+		Billing.purchase ("health_bundle1", inap_player_Health_granted);
 	}
 	public void Buy_player_Health2(){
-		
+		Billing.purchase ("health_bundle2", inap_player_Health_granted2);
 	}
 	public void inap_player_Health_granted(){
 
@@ -763,6 +763,7 @@ public class Game_Manager : MonoBehaviour {
 	public void inapp_fuel(){
 
 		button_click_sound ();
+		Billing.purchase ("fuel", () => bonus_fuel_granted (Store_Manager.fuel_amount));
 	}
 	public void Bonus_fuel(){
 		isreward = true;

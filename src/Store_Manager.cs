@@ -145,15 +145,18 @@ public class Store_Manager : MonoBehaviour {
     public void buy_CoinBundle1()
     {
         click_sound();
+        Billing.purchase("coin_bundle1", () => Update_Cash(CoinBundle1_amount));
     }
 
     public void buy_CoinBundle2()
     {
         click_sound();
+        Billing.purchase("coin_bundle2", () => Update_Cash(CoinBundle2_amount));
     }
     public void buy_CoinBundle3()
     {
         click_sound();
+        Billing.purchase("coin_bundle3", () => Update_Cash(CoinBundle3_amount));
     }
 
     public void Update_Cash(int pass_coins)
@@ -200,11 +203,13 @@ public class Store_Manager : MonoBehaviour {
     public void buy_life_bundle1_inapp()
     {
         click_sound();
+        Billing.purchase("life_bundle1", reward_life_bundle1_inapp);
     }
 
     public void buy_life_bundle2_inapp()
     {
         click_sound();
+        Billing.purchase("life_bundle2", reward_life_bundle2_inapp);
     }
 
     public void reward_life_bundle1_inapp()
@@ -335,6 +340,7 @@ public class Store_Manager : MonoBehaviour {
             DateTime time = System.Convert.ToDateTime(t);
             lastTime = time;
         }
+        caluculate_Time_for_bonus();
 
         if (health_val >= 10000)
         {

@@ -54,7 +54,7 @@ public class triggerEnterRing : MonoBehaviour {
 	/// trigger.
 	/// </summary>
 	void destroy_seg(){
-		main_camera.GetComponent<SmoothFollow>().enabled=true;
+		main_camera.GetComponent<SmoothFollowCSharp>().enabled=true;
 		main_camera.enabled=true;
 		Destroy (segull_obj);
 		Destroy (gameObject);
