@@ -119,6 +119,7 @@ public static class Scenes {
 		shop.life_cash_Levels = add<Text> ("levels_life_cash", true, levels);
 		shop.plane_Price = add<Text> ("plane_Price", true, store);
 		shop.cash_not_enough = add<Text> ("cash_not_enough").gameObject;
+		shop.cash_not_enough.GetComponent<Text> ().text = "Not Enough Cash !";
 		shop.purchase_c_bundle2 = objs ("coin_bundle2_button", 2, true, obj ("inapp_cash_dialogue"));
 		shop.purchase_c_bundle3 = objs ("coin_bundle3_button", 2, true, obj ("inapp_cash_dialogue"));
 		foreach (string name in new[] { "owned", "price_container", "select_to_level", "next", "previous" })
@@ -151,7 +152,7 @@ public static class Scenes {
 		slider_manager ();
 		GameObject hud = obj ("gamePlay", false), failed = obj ("failedDialogue"), complete = obj ("completeDialogue");
 		animations (hud, "game_play", "throttle_slide");
-		foreach (string name in new[] { "joyStick", "Alert", "alert_fuel", "fuel_Counter_bg", "loading", "segull_smoke", "fire", "plane_col_3", "explosion", "water_impact", "cockpit_camera", "intro_cam1", "intro_cam2", "intro_plane" })
+		foreach (string name in new[] { "joyStick", "Alert", "alert_fuel", "fuel_Counter_bg", "loading", "segull_smoke", "fire", "plane_col_3", "explosionPrefab", "waterImpact", "cockpit_camera", "intro_cam1", "intro_cam2", "intro_plane" })
 			obj (name, false);
 		obj ("fuel_Counter_bg").AddComponent<disable_this> ();
 		add<Aircraft_Handle> ("joyStick").transform.position = new Vector3 (1100, 150, 0);

@@ -284,7 +284,7 @@ public class Game_Manager : MonoBehaviour {
 
 			break;
 		case 7:
-			if (level_played == 4) {
+			if (level_played == 5) {
 				if (index >= 50000) {
 					index -= 50000;
 					level_played++;
