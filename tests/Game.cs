@@ -41,4 +41,19 @@ public class Game : AssemblyLoadContext {
 	}
 
 	public static string play (string commands) { return new Game ().run (commands); }
+
+	/// <summary>An object of the scene, active or not, after a run.</summary>
+	public dynamic find (string name) {
+		foreach (dynamic o in (IEnumerable)stubs.GetType ("UnityEngine.Engine").GetProperty ("scene").GetValue (null))
+			if (o.name == name) return o;
+		return null;
+	}
+
+	/// <summary>The component of that type on the named object.</summary>
+	public dynamic component (string name, string type) {
+		object o = find (name);
+		foreach (object c in (IEnumerable)o.GetType ().GetField ("components", BindingFlags.Instance | BindingFlags.NonPublic).GetValue (o))
+			if (c.GetType ().Name == type) return c;
+		return null;
+	}
 }
