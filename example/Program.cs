@@ -1,5 +1,6 @@
 // The start: plays Unity's part. It builds the scenes in code (Scenes), opens the Menu scene and
-// reads one command a line until the end of input or until the game quits.
+// reads one command a line until the end of input or until the game quits; a later run goes on
+// where the last one stopped.
 using System;
 using System.Globalization;
 using System.IO;
@@ -17,8 +18,10 @@ public static class Program {
 		CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
 		Engine.output = output;
 		Engine.build_scene = Scenes.build;
-		Engine.load (1);
-		Engine.frame ();
+		if (Application.loadedLevelName == null) {
+			Engine.load (1);
+			Engine.frame ();
+		}
 		string line;
 		while (!Engine.quit && (line = input.ReadLine ()) != null) {
 			string[] w = line.Split (' ', StringSplitOptions.RemoveEmptyEntries);

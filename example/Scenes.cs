@@ -198,6 +198,7 @@ public static class Scenes {
 		GameObject ring = obj ("segull_ring");
 		ring.transform.position = new Vector3 (0, 30, 400);
 		segal_mov bird = add<segal_mov> ("segull", true, ring);
+		bird.transform.localPosition = Vector3.zero;
 		bird.target_obj = targets;
 		triggerEnterRing hit = ring.AddComponent<triggerEnterRing> ();
 		hit.segull_obj = bird.gameObject;
