@@ -28,7 +28,7 @@ public static class Program {
 			if (w.Length == 0 || w [0].StartsWith ("#")) continue;
 			try {
 				command (w, output);
-			} catch (Exception e) when (e is IndexOutOfRangeException || e is FormatException) {
+			} catch (Exception e) when (e is IndexOutOfRangeException || e is FormatException || e is ArgumentException) {
 				output.WriteLine ("usage: click <object> <method> [arg] | key <KeyCode> | slide <object> <value> | touch <x> <y> <phase> [finger] | hit <object> <tag> | enter <object> <tag> | wait <seconds> | show");
 			}
 		}

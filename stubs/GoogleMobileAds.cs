@@ -12,9 +12,7 @@ namespace GoogleMobileAds.Api {
 		public static readonly AdSize MediumRectangle = new AdSize (300, 250);
 	}
 
-	public class AdFailedToLoadEventArgs : EventArgs {
-		public string Message;
-	}
+	public class AdFailedToLoadEventArgs : EventArgs { }
 
 	public class CustomNativeEventArgs : EventArgs { }
 }

@@ -88,9 +88,7 @@ namespace UnityEngine {
 		internal bool awoken, started;
 		public GameObject gameObject { get; internal set; }
 		public Transform transform { get { return gameObject.transform; } }
-		public string tag { get { return gameObject.tag; } }
 		public T GetComponent<T> () { return gameObject.GetComponent<T> (); }
-		public T[] GetComponents<T> () { return gameObject.GetComponents<T> (); }
 		public void BroadcastMessage (string method, SendMessageOptions options) { gameObject.BroadcastMessage (method, options); }
 	}
 
@@ -178,6 +176,12 @@ namespace UnityEngine {
 			Debug.Log ("scene: " + Application.loadedLevelName);
 			foreach (GameObject go in objects.Skip (first).ToArray ())
 				if (go.activeInHierarchy) wake (go);
+			flush ();
+		}
+
+		static void flush () {
+			foreach (Object o in doomed.ToArray ()) destroy (o);
+			doomed.Clear ();
 		}
 
 		static void wake (GameObject go) {
@@ -259,8 +263,7 @@ namespace UnityEngine {
 			phase ("OnGUI");
 			Input.keys.Clear ();
 			Input.touch_list.Clear ();
-			foreach (Object o in doomed.ToArray ()) destroy (o);
-			doomed.Clear ();
+			flush ();
 			if (pending_level >= 0) {
 				int level = pending_level;
 				pending_level = -1;
@@ -281,8 +284,8 @@ namespace UnityEngine {
 		public static float time { get; internal set; }
 	}
 
-	public enum KeyCode { None, Escape, Space, Return }
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum KeyCode { None, Escape }
+	public enum TouchPhase { Began, Moved, Ended, Canceled }
 	public struct Touch {
 		public Vector2 position;
 		public TouchPhase phase;

@@ -11,7 +11,6 @@ namespace UnityEngine {
 		public static Vector2 operator / (Vector2 a, float d) { return new Vector2 (a.x / d, a.y / d); }
 		public static implicit operator Vector2 (Vector3 v) { return new Vector2 (v.x, v.y); }
 		public static implicit operator Vector3 (Vector2 v) { return new Vector3 (v.x, v.y, 0); }
-		public override string ToString () { return "(" + x + ", " + y + ")"; }
 	}
 
 	public struct Vector3 {
@@ -42,7 +41,6 @@ namespace UnityEngine {
 			float m = d.magnitude;
 			return m <= max_step || m == 0 ? target : current + d / m * max_step;
 		}
-		public override string ToString () { return "(" + x.ToString ("0.0") + ", " + y.ToString ("0.0") + ", " + z.ToString ("0.0") + ")"; }
 	}
 
 	public struct Quaternion {

@@ -68,6 +68,7 @@ public class LevelTests {
 		Assert.Contains ("speed_text: \"28.800\"", last_show (output));
 		dynamic camera = game.find ("main_Camera").transform.position;
 		Assert.True (Math.Abs ((float)(camera.z - plane.z)) < 15);
+		Assert.NotEqual (0f, (float)game.find ("indicator").transform.eulerAngles.z);
 	}
 
 	[Fact]
