@@ -30,6 +30,17 @@ public class LevelTests {
 		Assert.Contains ("  gamePlay\n", show);
 	}
 
+	[Theory]
+	[InlineData ("level1", 0.5f)]
+	[InlineData ("level3", 15.5f)]
+	[InlineData ("level4", 8.5f)]
+	public void the_controls_show_after_the_levels_intro (string level, float seconds) {
+		string output = Game.play ("click Main_Menu " + level + "\nwait " + (seconds + 0.9f) + "\nshow\nwait 0.2\nshow\n");
+		Assert.DoesNotContain ("gamePlay", output.Split ("scene Level") [1]);
+		Assert.Contains ("  gamePlay\n", last_show (output));
+		Assert.Contains ("  joyStick\n", last_show (output));
+	}
+
 	[Fact]
 	public void a_level_played_before_is_free () {
 		string output = new Game ().pref ("level_played", 1).run (level1 + "show\n");
@@ -66,6 +77,8 @@ public class LevelTests {
 		dynamic plane = game.find ("plane0").transform.position;
 		Assert.True (plane.z > 50 && plane.y > 5);
 		Assert.Contains ("speed_text: \"28.800\"", last_show (output));
+		Assert.Contains ("pref Demo = 1", output);
+		Assert.DoesNotContain ("  hand\n", last_show (output));
 		dynamic camera = game.find ("main_Camera").transform.position;
 		Assert.True (Math.Abs ((float)(camera.z - plane.z)) < 15);
 		Assert.NotEqual (0f, (float)game.find ("indicator").transform.eulerAngles.z);

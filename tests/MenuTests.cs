@@ -44,10 +44,18 @@ public class MenuTests {
 
 	[Fact]
 	public void saved_sound_settings_show_on_the_next_start () {
-		string output = new Game ().pref ("soundEffects", 0).pref ("background", 0).run ("click Main_Menu more\nclick Main_Menu sound\nshow");
+		string output = new Game ().pref ("soundEffects", 0).pref ("background", 0).run ("click Main_Menu more\nshow");
 		Assert.Contains ("  soundOff\n", output);
 		Assert.Contains ("  musicOff\n", output);
 		Assert.DoesNotContain ("sound:", output);
+	}
+
+	[Fact]
+	public void sound_and_music_buttons_flip () {
+		string output = Game.play ("click Main_Menu sound\nclick Main_Menu music\nshow");
+		Assert.Contains ("  soundOff\n", output);
+		Assert.Contains ("  musicOff\n", output);
+		Assert.DoesNotContain ("soundOn", output);
 	}
 
 	[Fact]
