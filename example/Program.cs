@@ -48,10 +48,9 @@ public static class Program {
 		case "click":
 			if (!(go = target (w [1], output))) return;
 			foreach (Component c in go.GetComponents<Component> ()) {
-				MethodInfo m = c.GetType ().GetMethod (w [2], BindingFlags.Public | BindingFlags.Instance);
-				if (m == null || m.GetParameters ().Length != (w.Length > 3 ? 1 : 0)) continue;
-				object[] arguments = w.Length > 3 ? new[] { Convert.ChangeType (w [3], m.GetParameters () [0].ParameterType, CultureInfo.InvariantCulture) } : null;
-				Engine.call (c, w [2], arguments ?? new object[0]);
+				MethodInfo m = c.GetType ().GetMethods ().FirstOrDefault (x => x.Name == w [2] && x.GetParameters ().Length == w.Length - 3);
+				if (m == null) continue;
+				Engine.call (c, w [2], w.Skip (3).Select ((a, i) => Convert.ChangeType (a, m.GetParameters () [i].ParameterType, CultureInfo.InvariantCulture)).ToArray ());
 				return;
 			}
 			output.WriteLine ("no method " + w [2] + " on " + w [1]);
