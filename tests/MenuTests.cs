@@ -178,6 +178,15 @@ public class MenuTests {
 	}
 
 	[Fact]
+	public void a_coin_reward_left_by_a_skipped_video_wins_over_the_level_unlock () {
+		Game game = new Game ().set ("UnityEngine.Advertisements.Advertisement", "result", "Skipped");
+		game.run (levels + "click Store_Manager buy_Coins_From_View_add\nclick Main_Menu level2_Button\n");
+		string output = game.set ("UnityEngine.Advertisements.Advertisement", "result", "Finished").run ("click Main_Menu watch_video\nshow\n");
+		Assert.Contains ("pref p_Cash = 60000", output);
+		Assert.Contains ("pref level_Unlocked = 1", output);
+	}
+
+	[Fact]
 	public void unlocking_by_video_stops_at_level_6 () {
 		string output = new Game ().pref ("level_Unlocked", 6).run (levels + "click Main_Menu watch_video\nshow\n");
 		Assert.Contains ("pref level_Unlocked = 6", output);
