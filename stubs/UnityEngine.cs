@@ -151,23 +151,23 @@ namespace UnityEngine {
 			return m;
 		}
 
-		/// <summary>Calls a message on one component; true when it had the method.</summary>
-		public static bool call (Component c, string method, params object[] arguments) {
+		/// <summary>Calls a message on one component, when it has the method.</summary>
+		public static void call (Component c, string method, params object[] arguments) {
 			MethodInfo m = find (c.GetType (), method, arguments.Length);
-			if (m == null || c.destroyed) return m != null;
+			if (m == null || c.destroyed) return;
 			try {
 				object result = m.Invoke (c, arguments);
 				if (result is IEnumerator routine && c is MonoBehaviour mb) mb.StartCoroutine (routine);
 			} catch (TargetInvocationException e) {
 				Debug.Log (e.InnerException.GetType ().Name + ": " + e.InnerException.Message + " in " + c.GetType ().Name + "." + method);
 			}
-			return true;
 		}
 
-		/// <summary>Builds and wakes scene number index; objects kept by DontDestroyOnLoad stay.</summary>
+		/// <summary>Builds and wakes scene number index; root objects kept by DontDestroyOnLoad stay
+		/// with their children.</summary>
 		public static void load (int index) {
 			foreach (GameObject go in objects.ToArray ())
-				if (!go.kept && !(go.transform.parent && go.transform.parent.gameObject.kept)) destroy (go);
+				if (!go.kept && !go.transform.parent) destroy (go);
 			int first = objects.Count;
 			building = true;
 			Application.loadedLevel = index;
