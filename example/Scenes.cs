@@ -117,8 +117,8 @@ public static class Scenes {
 		shop.life_cash_menu = add<Text> ("menu_life_cash");
 		shop.life_cash_Store = add<Text> ("store_life_cash", true, store);
 		shop.life_cash_Levels = add<Text> ("levels_life_cash", true, levels);
-		shop.plane_Price = add<Text> ("plane_Price", true, store);
-		shop.cash_not_enough = add<Text> ("cash_not_enough").gameObject;
+		shop.plane_Price = add<Text> ("plane_Price", true, obj ("price_container", true, store));
+		shop.cash_not_enough = add<Text> ("cash_not_enough", true, obj ("alert_cash")).gameObject;
 		shop.cash_not_enough.GetComponent<Text> ().text = "Not Enough Cash !";
 		shop.purchase_c_bundle2 = objs ("coin_bundle2_button", 2, true, obj ("inapp_cash_dialogue"));
 		shop.purchase_c_bundle3 = objs ("coin_bundle3_button", 2, true, obj ("inapp_cash_dialogue"));
@@ -191,6 +191,9 @@ public static class Scenes {
 			GameObject ray = obj ("rayEm" + i, true, plane);
 			ray.tag = "rayEm";
 			ray.transform.localPosition = new Vector3 (0, -0.5f, 0);
+			indictorDir indicator = add<indictorDir> ("indicator" + i, true, plane);
+			indicator.targets = new[] { obj ("squareCheckPoint").transform };
+			indicator.player_obj = plane;
 		}
 		Transform[] targets = planes.Select (p => p.transform).ToArray ();
 		follower.all_target = targets;
@@ -225,8 +228,8 @@ public static class Scenes {
 		game.fuel_end_text = obj ("fuel_end_text", false, failed);
 		game.Wrong_Landing = obj ("Wrong_Landing", false, failed);
 		game.throtle_Slider = add<Slider> ("throttle", true, hud).gameObject;
-		game.handle_anim = add<Image> ("handle_anim", true, hud).gameObject;
-		game.hand = obj ("hand", true, hud);
+		game.handle_anim = add<Image> ("handle_anim", index == 2, hud).gameObject;
+		game.hand = obj ("hand", index == 2, hud);
 		game.fuel = objs ("fuel", 11, true, hud);
 		game.scoreObj = add<Text> ("score").gameObject;
 		game.life_Health = add<Text> ("life_Health");
@@ -255,9 +258,6 @@ public static class Scenes {
 		intro.cam1 = obj ("intro_cam1");
 		intro.cam2 = obj ("intro_cam2");
 
-		indictorDir indicator = add<indictorDir> ("indicator", true, hud);
-		indicator.targets = new[] { obj ("squareCheckPoint").transform };
-		indicator.player_obj = planes [0];
 		add<SpriteRenderer> ("hand").gameObject.AddComponent<blink> ();
 		add<rotate_me> ("propeller", true, planes [0]);
 		add<callUnityad> ("callUnityad");

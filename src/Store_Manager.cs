@@ -1221,7 +1221,7 @@ public class Store_Manager : MonoBehaviour {
     IEnumerator loading__video()
     {
         float i = 0;
-        show_loading_text("Please Wait Video Loading");
+        show_loading__text("Please Wait Video Loading");
 
         while (i < 7.1f)
         {

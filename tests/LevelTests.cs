@@ -23,6 +23,7 @@ public class LevelTests {
 		Assert.Contains ("scene Level1", show);
 		Assert.Contains ("  plane1\n", show);
 		Assert.DoesNotContain ("  plane0\n", show);
+		Assert.Contains ("  indicator1\n", show);
 		Assert.True (game.component ("plane1", "HeliController").enabled);
 		Assert.Contains ("life_Health: \"CASH: 20000\"", show);
 		Assert.Contains ("current_level_text: \"2\"", show);
@@ -39,6 +40,7 @@ public class LevelTests {
 		Assert.DoesNotContain ("gamePlay", output.Split ("scene Level") [1]);
 		Assert.Contains ("  gamePlay\n", last_show (output));
 		Assert.Contains ("  joyStick\n", last_show (output));
+		Assert.Equal (level == "level1", last_show (output).Contains ("  hand\n"));
 	}
 
 	[Fact]
@@ -81,7 +83,7 @@ public class LevelTests {
 		Assert.DoesNotContain ("  hand\n", last_show (output));
 		dynamic camera = game.find ("main_Camera").transform.position;
 		Assert.True (Math.Abs ((float)(camera.z - plane.z)) < 15);
-		Assert.NotEqual (0f, (float)game.find ("indicator").transform.eulerAngles.z);
+		Assert.NotEqual (0f, (float)game.find ("indicator0").transform.eulerAngles.z);
 	}
 
 	[Fact]

@@ -91,6 +91,7 @@ public class MenuTests {
 		Assert.Contains ("pref plane_1 = 1", output);
 		Assert.Contains ("store_cash: \"30000 \"", output);
 		Assert.Contains ("  owned\n", output);
+		Assert.DoesNotContain ("plane_Price", output);
 	}
 
 	[Theory]
@@ -102,6 +103,7 @@ public class MenuTests {
 		Assert.Contains ("  alert_cash\n", shows [1]);
 		Assert.Contains ("cash_not_enough: \"" + alert + "\"", shows [1]);
 		Assert.DoesNotContain ("alert_cash", shows [2]);
+		Assert.DoesNotContain ("cash_not_enough", shows [2]);
 		Assert.Contains ("pref p_Cash = 50000", output);
 		Assert.DoesNotContain ("pref plane_", output);
 	}
@@ -205,6 +207,7 @@ public class MenuTests {
 		string output = Game.play ("click Store_Manager buy_life_From_View_add\nshow\n");
 		Assert.Contains ("pref health_Index = 40000", output);
 		Assert.Contains ("menu_life_cash: \"40000 \"", output);
+		Assert.DoesNotContain ("Video Loading", output);
 		Assert.Contains ("pref p_Cash = 50000", output);
 	}
 
