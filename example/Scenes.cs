@@ -187,7 +187,7 @@ public static class Scenes {
 			speedometer meter = plane.AddComponent<speedometer> ();
 			meter.speedText = add<Text> ("speed_text", true, hud).gameObject;
 			meter.dialTex = meter.needleTex = new Texture2D (64, 64);
-			meter.topSpeed = 100f;
+			meter.topSpeed = 2880f;
 			GameObject ray = obj ("rayEm" + i, true, plane);
 			ray.tag = "rayEm";
 			ray.transform.localPosition = new Vector3 (0, -0.5f, 0);

@@ -446,7 +446,7 @@ public class Game_Manager : MonoBehaviour {
 					fuel_audio.mute = false;
 					Invoke ("active_gameplay", 2f);
 					StopAllCoroutines ();
-					show_loading__text (string.Empty);
+					show_loading_text (string.Empty);
 					alert_fuel.SetActive (false);
 					fuel_Counter_bg.SetActive (true);
 					HideAdmobBanner ();

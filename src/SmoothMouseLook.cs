@@ -39,9 +39,9 @@ public class SmoothMouseLook : MonoBehaviour {
 	private Vector2 lastTouch = Vector2.zero; //We need to store the last touch position to later be able to get the touch direction
 	/// <summary>
 	/// The touch area starts 22% up the screen and spans the full width. Its height is 0.55 of the
-	/// screen width, not the height. Screen size is read once, when the field is set.
+	/// screen width, not the height. Screen size is read once, in Start.
 	/// </summary>
-	private Rect recTpos = new Rect(0, Screen.height*0.22f, Screen.width* 1, Screen.width * 0.55f);
+	private Rect recTpos;
 
 	void OnEnable(){
 		instance = this;
@@ -58,6 +58,7 @@ public class SmoothMouseLook : MonoBehaviour {
 		originalRotation = myTransform.localRotation;
 		originalPosition=myTransform.localPosition;
 		sensitivityAmt=sensitivity;
+		recTpos = new Rect(0, Screen.height*0.22f, Screen.width* 1, Screen.width * 0.55f);
 	}
 
 	void Update()

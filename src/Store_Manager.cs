@@ -351,7 +351,6 @@ public class Store_Manager : MonoBehaviour {
         }
         else
         {
-            health_val = 0;
             life_cash_menu.text = health_val + " ";
             life_cash_Store.text = health_val + " ";
             life_cash_Levels.text = health_val + " ";

@@ -23,7 +23,7 @@ public class indictorDir : MonoBehaviour {
 			// Each pass overwrites eulerAngles, so only the last entry in targets decides the
 			// final rotation.
 			angleVal=Vector3.Angle(player,t.transform.forward);
-			transform.eulerAngles = new Vector3(transform.rotation.x, transform.rotation.y, angleVal-90);
+			transform.eulerAngles = new Vector3(transform.eulerAngles.x, transform.eulerAngles.y, angleVal-90);
 
 		}
 	}

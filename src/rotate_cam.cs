@@ -42,16 +42,19 @@ public class rotate_cam : MonoBehaviour {
 				posL=touch.position;
 			}
 			if(touch.phase == TouchPhase.Ended){
-				// Order matters. A release that is not a left swipe goes up if the x change is
-				// above -80. Only an x move of more than 80 px rightward reaches the y test.
+				// A move of more than 80 px turns the camera: left first, then up, right and down.
+				// A shorter move turns nothing.
 				if((posF.x-posL.x)>80){
 					call_left();
 				}
-				else if((posF.x-posL.x)>-80){
+				else if((posF.y-posL.y)<-80){
 					call_up();
 				}
-				else if((posF.y-posL.y)>-80){
+				else if((posF.x-posL.x)<-80){
 					call_right();
+				}
+				else if((posF.y-posL.y)>80){
+					call_down();
 				}
 				
 			}

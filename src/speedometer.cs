@@ -28,9 +28,9 @@ public class speedometer : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-	// 2.237 converts m/s to mph and 3.6 to km/h; 20 m/s is 72 km/h before the deltaTime factor.
-	mph = GetComponent<Rigidbody>().velocity.magnitude * 2.237 * Time.deltaTime;
-	kph = GetComponent<Rigidbody>().velocity.magnitude * 3.6 * Time.deltaTime;
+	// 2.237 converts m/s to mph and 3.6 to km/h; 20 m/s is 72 km/h.
+	mph = GetComponent<Rigidbody>().velocity.magnitude * 2.237;
+	kph = GetComponent<Rigidbody>().velocity.magnitude * 3.6;
 		// With kph at 1.2, displayV is 12 and speedMov is 24.
 		displayV = (float)kph * 10;
 

@@ -78,7 +78,7 @@ public class LevelTests {
 		string output = game.run (level1 + take_off + "show\n");
 		dynamic plane = game.find ("plane0").transform.position;
 		Assert.True (plane.z > 50 && plane.y > 5);
-		Assert.Contains ("speed_text: \"28.800\"", last_show (output));
+		Assert.Contains ("speed_text: \"1440.000\"", last_show (output));
 		Assert.Contains ("pref Demo = 1", output);
 		Assert.DoesNotContain ("  hand\n", last_show (output));
 		dynamic camera = game.find ("main_Camera").transform.position;
@@ -134,6 +134,10 @@ public class LevelTests {
 		string show = last_show (output);
 		Assert.DoesNotContain ("alert_fuel", show);
 		Assert.Contains ("  fuel4\n", show);
+		output = new Game ().set ("UnityEngine.Advertisements.Advertisement", "result", "Skipped")
+			.run (fuel_alert + "click Game_Manager Bonus_fuel\nwait 0.5\nkey Escape\nwait 0.1\nshow\n");
+		Assert.DoesNotContain ("alert_fuel", last_show (output));
+		Assert.Contains ("loading_video_text: \"\"", last_show (output));
 	}
 
 	[Fact]

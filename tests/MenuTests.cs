@@ -26,7 +26,7 @@ public class MenuTests {
 	public void life_cash_under_ten_thousand_opens_the_life_dialogue () {
 		string output = new Game ().pref ("health_Index", 9999).run ("show");
 		Assert.Contains ("  ad_life_dialogue\n", output);
-		Assert.Contains ("menu_life_cash: \"0 \"", output);
+		Assert.Contains ("menu_life_cash: \"9999 \"", output);
 	}
 
 	[Fact]
@@ -269,6 +269,9 @@ public class MenuTests {
 		Game game = new Game ();
 		game.run ("touch 600 400 Began\ntouch 400 400 Moved\ntouch 400 400 Ended\nwait 0.5\n");
 		Assert.True (game.component ("menu_camera", "Animation").IsPlaying ("camera_rot_left"));
+		Game down = new Game ();
+		down.run ("touch 400 600 Began\ntouch 400 200 Moved\ntouch 400 200 Ended\nwait 0.5\n");
+		Assert.True (down.component ("menu_camera", "Animation").IsPlaying ("camera_rot_down"));
 		Assert.NotEqual (290f, (float)game.find ("menu_camera").transform.position.x);
 		Assert.NotEqual (-10f, (float)game.find ("orbit_camera").transform.position.z);
 	}
