@@ -734,7 +734,7 @@ public class Game_Manager : MonoBehaviour {
 	}
 	public void inap_player_Health_granted(){
 
-		PlayerPrefs.SetInt("health_Index",Store_Manager.healthBundle1_amount);
+		PlayerPrefs.SetInt("health_Index",index + Store_Manager.healthBundle1_amount);
 		index = PlayerPrefs.GetInt("health_Index");
 		currentLevelNumber = Application.loadedLevel;
 		Alert.SetActive(false);
@@ -748,7 +748,7 @@ public class Game_Manager : MonoBehaviour {
 	}
 	public void inap_player_Health_granted2(){
 		
-		PlayerPrefs.SetInt("health_Index",Store_Manager.healthBundle2_amount);
+		PlayerPrefs.SetInt("health_Index",index + Store_Manager.healthBundle2_amount);
 		index = PlayerPrefs.GetInt("health_Index");
 		currentLevelNumber = Application.loadedLevel;
 		Alert.SetActive(false);

@@ -241,7 +241,7 @@ public class LevelTests {
 		Assert.Contains ("purchase refused: health_bundle1", output);
 		Assert.Contains ("  Alert\n", last_show (output));
 		output = new Game ().pref ("health_Index", 5000).set ("Billing", "paid", true).run (commands);
-		Assert.Contains ("life_Health: \"CASH: 30000\"", last_show (output));
+		Assert.Contains ("life_Health: \"CASH: 35000\"", last_show (output));
 	}
 
 	[Fact]
