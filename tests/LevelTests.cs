@@ -136,8 +136,9 @@ public class LevelTests {
 		Assert.Contains ("  fuel4\n", show);
 		output = new Game ().set ("UnityEngine.Advertisements.Advertisement", "result", "Skipped")
 			.run (fuel_alert + "click Game_Manager Bonus_fuel\nwait 0.5\nkey Escape\nwait 0.1\nshow\n");
-		Assert.DoesNotContain ("alert_fuel", last_show (output));
-		Assert.Contains ("loading_video_text: \"\"", last_show (output));
+		show = last_show (output);
+		Assert.DoesNotContain ("alert_fuel", show);
+		Assert.Contains ("loading_video_text: \"\"", show);
 	}
 
 	[Fact]

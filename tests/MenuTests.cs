@@ -269,10 +269,10 @@ public class MenuTests {
 		Game game = new Game ();
 		game.run ("touch 600 400 Began\ntouch 400 400 Moved\ntouch 400 400 Ended\nwait 0.5\n");
 		Assert.True (game.component ("menu_camera", "Animation").IsPlaying ("camera_rot_left"));
+		Assert.NotEqual (290f, (float)game.find ("menu_camera").transform.position.x);
+		Assert.NotEqual (-10f, (float)game.find ("orbit_camera").transform.position.z);
 		Game down = new Game ();
 		down.run ("touch 400 600 Began\ntouch 400 200 Moved\ntouch 400 200 Ended\nwait 0.5\n");
 		Assert.True (down.component ("menu_camera", "Animation").IsPlaying ("camera_rot_down"));
-		Assert.NotEqual (290f, (float)game.find ("menu_camera").transform.position.x);
-		Assert.NotEqual (-10f, (float)game.find ("orbit_camera").transform.position.z);
 	}
 }
