@@ -3,9 +3,6 @@ using GoogleMobileAds.Api;
 
 namespace GoogleMobileAds.Common
 {
-    using System;
-    using GoogleMobileAds.Api;
-
     /// <summary>
     /// Platform side of an AdLoader; LoadAd returns nothing, and results come only through these
     /// two events.

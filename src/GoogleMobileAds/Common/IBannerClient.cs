@@ -3,9 +3,6 @@ using GoogleMobileAds.Api;
 
 namespace GoogleMobileAds.Common
 {
-    using System;
-    using GoogleMobileAds.Api;
-
     /// <summary>
     /// Platform side of a banner. A view is created first, either at an AdPosition or at x,y, and
     /// then loaded, shown, hidden or destroyed. Results arrive through the events.

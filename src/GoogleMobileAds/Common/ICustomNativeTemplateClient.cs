@@ -3,9 +3,6 @@ using GoogleMobileAds.Api;
 
 namespace GoogleMobileAds.Common
 {
-    using System.Collections.Generic;
-    using GoogleMobileAds.Api;
-
     /// <summary>
     /// One loaded custom template ad; keys for GetText and GetImageByteArray come from
     /// GetAvailableAssetNames.

@@ -3,9 +3,6 @@ using GoogleMobileAds.Api;
 
 namespace GoogleMobileAds.Common
 {
-    using System;
-    using GoogleMobileAds.Api;
-
     /// <summary>
     /// Platform side of an interstitial. Create it with the ad unit id, load a request, and show it
     /// once IsLoaded is true. Destroy releases it.

@@ -3,9 +3,6 @@ using GoogleMobileAds.Api;
 
 namespace GoogleMobileAds.Common
 {
-    using System;
-    using GoogleMobileAds.Api;
-
     /// <summary>
     /// Platform side of a native express ad. Create it at an AdPosition or at x,y before loading,
     /// showing, hiding or destroying. Load results arrive through the events.
