@@ -636,9 +636,9 @@ public class Store_Manager : MonoBehaviour {
         plane_prices(plane_number);
     }
 
-    void plane_prices(int p_price)
+    void plane_prices(int p_number)
     {
-        switch (p_price)
+        switch (p_number)
         {
             case (0):
                 plane_Price.text = prices_Val[0] + " ";
