@@ -336,9 +336,7 @@ public class Store_Manager : MonoBehaviour {
 
         if (PlayerPrefs.HasKey("lastTime"))
         {
-            string t = PlayerPrefs.GetString("lastTime");
-            DateTime time = System.Convert.ToDateTime(t);
-            lastTime = time;
+            lastTime = Convert.ToDateTime(PlayerPrefs.GetString("lastTime"));
         }
         caluculate_Time_for_bonus();
 

@@ -83,7 +83,7 @@ public class collisionDetect : MonoBehaviour {
 				isWaterDetected = true;
 				
 				
-				planeRgb.GetComponent<Rigidbody>().useGravity = true;
+				planeRgb.useGravity = true;
 				applyForce (5000);
 				Instantiate(waterImpact,planeObj.transform.position + new Vector3 (0, 0.3f, 0),transform.rotation);
 
